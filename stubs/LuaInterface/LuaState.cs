@@ -153,7 +153,7 @@ return wrap, newclass";
 		}
 
 		/// <summary>
-		/// Sets the value on top of the stack as table[name], passing by metamethods, and pops it.
+		/// Sets the value on top of the stack as table[name], bypassing metamethods, and pops it.
 		/// </summary>
 		void RawSetField(int table, string name)
 		{
